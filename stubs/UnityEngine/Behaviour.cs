@@ -1,0 +1,6 @@
+// Stand-in for Unity's Behaviour (UnityEngine): a component that can be enabled.
+namespace UnityEngine {
+	public class Behaviour : Component {
+		public bool enabled = true;
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for Unity's GUIStyle (UnityEngine): fields only.
+namespace UnityEngine {
+	public class GUIStyle {
+		public int fontSize;
+		public string name = "";
+	}
+}

@@ -1,0 +1,4 @@
+// Stand-in for Unity's MeshRenderer (UnityEngine).
+namespace UnityEngine {
+	public class MeshRenderer : Renderer { }
+}

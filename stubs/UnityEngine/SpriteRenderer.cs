@@ -1,0 +1,7 @@
+// Stand-in for Unity's SpriteRenderer (UnityEngine): fields only.
+namespace UnityEngine {
+	public class SpriteRenderer : Renderer {
+		public Sprite sprite;
+		public Color color = Color.white;
+	}
+}

@@ -1,0 +1,6 @@
+// Stand-in for Unity's Texture2D (UnityEngine): a blank texture of a size.
+namespace UnityEngine {
+	public class Texture2D : Texture {
+		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+	}
+}

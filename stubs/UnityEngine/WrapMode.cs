@@ -1,0 +1,4 @@
+// Stand-in for Unity's WrapMode (UnityEngine).
+namespace UnityEngine {
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+}

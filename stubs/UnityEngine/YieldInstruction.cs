@@ -1,0 +1,4 @@
+// Stand-in for Unity's YieldInstruction (UnityEngine).
+namespace UnityEngine {
+	public class YieldInstruction { }
+}
