@@ -58,4 +58,9 @@ public static class Make {
 	}
 
 	public static NetMath NetMath() { return Add<NetMath>(Obj("NetMath")); }
+
+	// The card names in NetMath's order.
+	public static string[] Players() {
+		return (string[])typeof(NetMath).GetMethod("PlayersList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(new NetMath(), null);
+	}
 }

@@ -1,6 +1,8 @@
 using UnityEngine;
 
 public class TargetInGame : MonoBehaviour {
+	// Set on the cards of the other roles: they show the wrong-card hint instead.
+	public bool wrongCard;
 	DefaultTrackableEventHandler targetScript;
 	bool sucamiIlCazzo;
 	menuGUI menuGUIScript;
@@ -16,6 +18,9 @@ public class TargetInGame : MonoBehaviour {
 		if(targetScript.tracked && sucamiIlCazzo == false)
 		{
 			sucamiIlCazzo = true;
+			if(wrongCard)
+				menuGUIScript.TakenWrongTarget();
+			else
 			menuGUIScript.TakenTarget(this.gameObject, transform.parent);
 		}
 		else if(targetScript.lost)
@@ -23,6 +28,9 @@ public class TargetInGame : MonoBehaviour {
 			// This runs every frame while lost, so NoTarget repeats; clearing the flag re-arms the
 			// next detection.
 			sucamiIlCazzo = false;
+			if(wrongCard)
+				menuGUIScript.NoWrongTarget();
+			else
 			menuGUIScript.NoTarget();
 		}
 		
