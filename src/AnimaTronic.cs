@@ -175,6 +175,10 @@ public class AnimaTronic : MonoBehaviour {
 		yield return new WaitForSeconds(2);
 		mecanimGUIScript.FirstPlay();
 	}
+	// A press on the player's collider asks for the next move.
+	void OnMouseDown(){
+		change=true;
+	}
 	void ResetAnim(){
 		change=false;
 		changing=false;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// On "PallaTween": plays the ball's tween of a move, named by role tag and move number (for
-/// example "ATT2"), toward the child of that name.
+/// example "ATT2"), toward the child of that name; a move with no child plays no tween.
 /// </summary>
 public class pallaAnimTween : MonoBehaviour {
 	
@@ -10,8 +10,11 @@ public class pallaAnimTween : MonoBehaviour {
 	public float tweenTime = 1f;
 	
 	public void MasterTween (string move) {
+		Transform point = transform.Find(move);
+		if(point == null)
+			return;
 		Destroy(palla.GetComponent<iTween>());
 		palla.transform.position = transform.position;
-		iTween.MoveTo(palla, iTween.Hash("position", transform.Find(move).position, "time", tweenTime, "easeType", iTween.EaseType.easeOutQuad));
+		iTween.MoveTo(palla, iTween.Hash("position", point.position, "time", tweenTime, "easeType", iTween.EaseType.easeOutQuad));
 	}
 }
