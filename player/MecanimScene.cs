@@ -40,10 +40,10 @@ public static class MecanimScene {
 			Make.Obj(moves[i / 3] + (i % 3 + 1), tween.transform, new Vector3(i % 3 - 1, 1, 2));
 		Make.Obj("AnimResize");
 		Make.Add<MeshRenderer>(Make.Obj("Video", null, new Vector3(0, 0, 1)));
-		Make.Obj("PlayButton");
-		Make.Obj("NoConnection");
+		Make.Add<MeshRenderer>(Make.Obj("PlayButton", null, new Vector3(0, -2, 1)));
+		Make.Add<MeshRenderer>(Make.Obj("NoConnection", null, new Vector3(0, 2, 1)));
 
-		Transform collector = Make.Obj("CollectorTarget", null, new Vector3(4, 7, 0)).transform;
+		Transform collector = Make.Obj("CollectorTarget", null, new Vector3(2.8f, 5, 0)).transform;
 		GameObject particle = Make.Obj("CardParticle");
 		Make.Add<MeshRenderer>(particle);
 		Make.Add<ParticleSystem>(particle);
