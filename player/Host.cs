@@ -44,7 +44,7 @@ public static class Host {
 		List<string> lines = new List<string> { "scene " + Application.loadedLevelName };
 		foreach(GameObject go in Engine.objects.Where(o => o.activeInHierarchy)) {
 			foreach(GUITexture g in go.GetComponents<GUITexture>().Where(g => g.enabled))
-				lines.Add("GUITexture " + go.name + " " + g.screenRect);
+				lines.Add("GUITexture " + go.name + " " + g.screenRect + (g.color != new Color(0.5f, 0.5f, 0.5f, 0.5f) ? " color " + g.color : ""));
 			foreach(GUIText t in go.GetComponents<GUIText>().Where(t => t.enabled))
 				lines.Add("GUIText " + go.name + " \"" + t.text.Replace("\n", "\\n") + "\"");
 			TextMesh m = go.GetComponent<TextMesh>();
@@ -52,7 +52,7 @@ public static class Host {
 				lines.Add("TextMesh " + go.name + " \"" + m.text.Replace("\n", "\\n") + "\"");
 			else if(go.renderer && go.renderer.enabled && Camera.main != null) {
 				Vector3 p = Camera.main.WorldToScreenPoint(go.transform.position);
-				lines.Add("Renderer " + go.name + " at (" + Mathf.RoundToInt(p.x) + ", " + Mathf.RoundToInt(p.y) + ")");
+				lines.Add("Renderer " + go.name + " at (" + Mathf.RoundToInt(p.x) + ", " + Mathf.RoundToInt(p.y) + ")" + (go.renderer is SpriteRenderer s && s.sprite ? " sprite " + s.sprite.name : ""));
 			}
 		}
 		foreach(string d in GUI.drawn) lines.Add("OnGUI " + d);

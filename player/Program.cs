@@ -43,7 +43,9 @@ public static class Program {
 			break;
 		case "lose": Host.Lose(); break;
 		case "state":
-			if(!Host.SetState(w[1], w[2], w.Length > 3 && w[3] == "transition")) Console.WriteLine("No Animator on " + w[1]);
+			// A state name may hold spaces ("Base Layer.New State").
+			bool tr = w.Length > 3 && w[w.Length - 1] == "transition";
+			if(!Host.SetState(w[1], string.Join(" ", w, 2, w.Length - (tr ? 3 : 2)), tr)) Console.WriteLine("No Animator on " + w[1]);
 			break;
 		case "show": Console.WriteLine(Host.Show()); break;
 		case "quit": return false;

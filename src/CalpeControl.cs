@@ -28,6 +28,7 @@ public class CalpeControl : MonoBehaviour {
 		reset = true;
 	}
 	
+	void OnMouseDown () { clicked = reset; }
 	
 	void LateUpdate () {
 		if(clicked && reset){
@@ -92,6 +93,7 @@ public class CalpeControl : MonoBehaviour {
 		players[0].transform.position = cachePlayerZero;
 		players[1].transform.position = cachePlayerOne;
 		ball.parent = place[0];
+		ball.position = Vector3.zero;
 		players[0].SetBool("action",false);
 		players[1].SetBool("action",false);
 		ballAnim.SetBool("action",false);

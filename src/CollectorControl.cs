@@ -184,6 +184,7 @@ public class CollectorControl : MonoBehaviour {
 						dir = -1 ;
 					}
 					fp=lp;
+					rotdir=dir;
 				}
 			}
 			else if(Input.GetMouseButtonUp(0) || (Input.touchCount>0 && Input.GetTouch(0).phase == TouchPhase.Ended)){

@@ -61,12 +61,12 @@ namespace UnityEngine {
 				if(Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, Mathf.Infinity, ~(1 << 2)))
 					Send(hit.collider.gameObject, "OnMouseDown", null);
 			}
-			ForEach(b => Invoke(b, "Update", null, false));
+			ForEach(b => { if(b.started) Invoke(b, "Update", null, false); });
 			RunCoroutines(false);
 			foreach(Animation a in Object.FindObjectsOfType(typeof(Animation))) a.Step();
-			ForEach(b => Invoke(b, "LateUpdate", null, false));
+			ForEach(b => { if(b.started) Invoke(b, "LateUpdate", null, false); });
 			GUI.drawn.Clear();
-			ForEach(b => Invoke(b, "OnGUI", null, false));
+			ForEach(b => { if(b.started) Invoke(b, "OnGUI", null, false); });
 			RunCoroutines(true);
 			foreach(Object o in destroyQueue.ToArray()) DestroyNow(o);
 			destroyQueue.Clear();
