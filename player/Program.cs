@@ -13,6 +13,8 @@ public static class Program {
 		}
 		if(!string.IsNullOrEmpty(save)) Application.persistentDataPath = System.IO.Path.GetFullPath(save);
 		if(!Host.Start(scene)) return;
+		// The game runs from the start: the tracker reports its targets in the first frame.
+		Host.Frames(1);
 		string line;
 		while((line = Console.ReadLine()) != null) {
 			string[] w = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
