@@ -24,7 +24,7 @@ public static class GameScene {
 		});
 		Transform t = menu.transform;
 		Make.Add<tutorialNew>(Make.Text("Tutorial", t).gameObject, c => c.enabled = false);
-		Make.Gui("PauseButton", t, 0.45f, 1f);
+		Make.Gui("PauseButton", t, 0.45f, 1f).enabled = false;
 		Make.Text("GreenGUIText", Make.Gui("GreenGUI", t, 0.2f, 1f).transform);
 		Make.Text("RedGUIText", Make.Gui("RedGUI", t, 1f, 1f).transform);
 		foreach(string name in new[] { "RetryButton", "BackButton", "PointsRecord", "FacebookButton", "FacebookLightButton", "LoadingScene", "SCAN" })

@@ -586,6 +586,10 @@ public class giocoRigori : MonoBehaviour {
         {
             Handheld.Vibrate();
             audioScript.PaloSound();
+            shaking = true;
+            shakeRotation = new Vector3(Random.Range(2f, 5f), 0f, Random.Range(2f, 5f));
+            shakeCamera.transform.localEulerAngles = shakeRotation;
+            shakeCamera.enabled = true;
         }
     }
     
