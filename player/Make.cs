@@ -57,6 +57,13 @@ public static class Make {
 		return go;
 	}
 
+	// Takes a built hierarchy out of the scene, as a prefab asset: nothing finds, updates or
+	// touches it; Instantiate copies it into the scene, active, as Unity does.
+	public static GameObject Prefab(GameObject go) {
+		foreach(Transform t in go.GetComponentsInChildren<Transform>(true)) Engine.objects.Remove(t.gameObject);
+		return go;
+	}
+
 	public static NetMath NetMath() { return Add<NetMath>(Obj("NetMath")); }
 
 	// The card names in NetMath's order.
