@@ -31,7 +31,7 @@ public static class GameScene {
 			Make.Gui(name, t, 0.5f, 0.5f);
 		Make.Text("GameOverText", Make.Gui("GameOver", t, 0.5f, 0.5f).transform);
 		Make.Text("LabelText", Make.Gui("Label", t, 0.5f, 0.5f).transform);
-		Make.Text("TitleText", Make.Gui("Title", t, 0.5f, 0.5f).transform);
+		Make.Text("TitleText", Make.Gui("Title", t, 0.5f, 0.6f).transform);
 		Make.Text("PointsText", t.Find("PointsRecord"));
 		Make.Text("RecordText", t.Find("PointsRecord"));
 		Make.Text("WrongTargetText", t);

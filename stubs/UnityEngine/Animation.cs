@@ -26,7 +26,6 @@ namespace UnityEngine {
 		public bool isPlaying { get { return current != null; } }
 		public bool IsPlaying(string name) { return current != null && current.name == name; }
 
-		public bool Play() { return clip != null && Play(clip.name); }
 		public bool Play(string name) {
 			AnimationState s = this[name];
 			if(s == null) {
@@ -50,7 +49,6 @@ namespace UnityEngine {
 		}
 		public AnimationState CrossFadeQueued(string name) { return PlayQueued(name); }
 		public AnimationState CrossFadeQueued(string name, float fadeLength) { return PlayQueued(name); }
-		public void Stop() { current = null; queue.Clear(); }
 
 		internal void Step() {
 			if(!enabled || current == null) return;

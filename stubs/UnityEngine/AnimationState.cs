@@ -7,6 +7,5 @@ namespace UnityEngine {
 		public float speed = 1f;
 		public WrapMode wrapMode;
 		internal float fired = -1f;
-		public float length { get { return clip.length; } }
 	}
 }

@@ -5,7 +5,6 @@ namespace UnityEngine {
 		public float fieldOfView = 60f;
 		public bool orthographic;
 		public float orthographicSize = 5f;
-		public float depth;
 
 		public static Camera main {
 			get {

@@ -11,21 +11,16 @@ namespace UnityEngine {
 		internal virtual Component Clone() { return (Component)MemberwiseClone(); }
 
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public T[] GetComponents<T>() where T : Component { return gameObject.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() where T : Component { return gameObject.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) where T : Component { return gameObject.GetComponentsInChildren<T>(includeInactive); }
-		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
-		public bool CompareTag(string t) { return gameObject.tag == t; }
 
 		public Renderer renderer { get { return gameObject.renderer; } }
-		public Collider collider { get { return gameObject.collider; } }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public Animation animation { get { return gameObject.animation; } }
 		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
 		public GUIText guiText { get { return gameObject.guiText; } }
-		public Camera camera { get { return gameObject.camera; } }
 		public AudioSource audio { get { return gameObject.audio; } }
 		public ParticleSystem particleSystem { get { return gameObject.particleSystem; } }
 	}

@@ -2,6 +2,5 @@
 namespace UnityEngine {
 	public class GUIStyle {
 		public int fontSize;
-		public string name = "";
 	}
 }

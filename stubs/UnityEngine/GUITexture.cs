@@ -13,6 +13,5 @@ namespace UnityEngine {
 			}
 		}
 		public bool HitTest(Vector3 screenPosition) { return screenRect.Contains(screenPosition); }
-		public bool HitTest(Vector3 screenPosition, Camera camera) { return HitTest(screenPosition); }
 	}
 }

@@ -25,7 +25,6 @@ namespace UnityEngine {
 		public bool activeInHierarchy {
 			get { return activeSelfValue && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
 		public void SetActive(bool value) {
 			if(activeSelfValue == value) return;
@@ -70,10 +69,7 @@ namespace UnityEngine {
 			foreach(Transform child in t.children) Collect(child, list, includeInactive);
 		}
 
-		public void SendMessage(string methodName) { SendMessage(methodName, null); }
 		public void SendMessage(string methodName, object value) { Engine.Send(this, methodName, value); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { Engine.Send(this, methodName, value); }
-		public bool CompareTag(string t) { return tag == t; }
 
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
@@ -95,11 +91,6 @@ namespace UnityEngine {
 				while(i >= 0 && t.parent != null && t.parent.name == parts[i]) { t = t.parent; i--; }
 				if(i < 0 && (!path.StartsWith("/") || t.parent == null)) return go;
 			}
-			return null;
-		}
-		public static GameObject FindWithTag(string tag) {
-			foreach(GameObject go in Engine.objects)
-				if(go.tag == tag && go.activeInHierarchy) return go;
 			return null;
 		}
 	}

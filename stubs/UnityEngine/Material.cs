@@ -3,7 +3,6 @@ namespace UnityEngine {
 	public class Material : Object {
 		public Texture mainTexture;
 		public Vector2 mainTextureOffset;
-		public Vector2 mainTextureScale = Vector2.one;
 		public Color color = Color.white;
 	}
 }

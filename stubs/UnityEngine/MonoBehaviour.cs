@@ -20,6 +20,5 @@ namespace UnityEngine {
 			foreach(Coroutine c in Engine.coroutines)
 				if(c.owner == this) c.done = true;
 		}
-		public static void print(object message) { Debug.Log(message); }
 	}
 }

@@ -28,13 +28,6 @@ namespace UnityEngine {
 			if(original is Component) return copy.GetComponent(original.GetType());
 			return copy;
 		}
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
-			Object o = Instantiate(original);
-			Transform t = o is GameObject ? ((GameObject)o).transform : ((Component)o).transform;
-			t.position = position;
-			t.rotation = rotation;
-			return o;
-		}
 
 		// Copies the hierarchy; references that point inside it are pointed at the copies, as Unity does.
 		static GameObject Copy(GameObject go) {
@@ -89,9 +82,6 @@ namespace UnityEngine {
 		public static void Destroy(Object obj) {
 			if(obj) Engine.destroyQueue.Add(obj);
 		}
-		public static void Destroy(Object obj, float t) { Destroy(obj); }
-		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
-		public static void DontDestroyOnLoad(Object obj) { }
 
 		public static Object[] FindObjectsOfType(Type type) {
 			List<Object> found = new List<Object>();
@@ -104,10 +94,6 @@ namespace UnityEngine {
 			Array arr = Array.CreateInstance(type, found.Count);
 			for(int i = 0; i < found.Count; i++) arr.SetValue(found[i], i);
 			return (Object[])arr;
-		}
-		public static Object FindObjectOfType(Type type) {
-			Object[] all = FindObjectsOfType(type);
-			return all.Length > 0 ? all[0] : null;
 		}
 	}
 }

@@ -15,7 +15,6 @@ namespace UnityEngine {
 		}
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, Mathf.Infinity, ~0); }
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { return Raycast(ray, out hitInfo, distance, ~0); }
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask) {
 			hitInfo = new RaycastHit();
 			float best = distance;

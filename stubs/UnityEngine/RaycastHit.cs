@@ -5,6 +5,5 @@ namespace UnityEngine {
 		public float distance;
 		public Collider collider;
 		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
 	}
 }

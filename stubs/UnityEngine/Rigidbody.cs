@@ -8,9 +8,7 @@ namespace UnityEngine {
 		public bool isKinematic;
 		public float mass = 1f;
 
-		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 		public void AddForce(Vector3 force, ForceMode mode) { velocity += Change(force, mode); }
-		public void AddTorque(Vector3 torque) { AddTorque(torque, ForceMode.Force); }
 		public void AddTorque(Vector3 torque, ForceMode mode) { angularVelocity += Change(torque, mode); }
 		Vector3 Change(Vector3 f, ForceMode mode) {
 			if(mode == ForceMode.Force) return f / mass * Time.deltaTime;

@@ -2,7 +2,5 @@
 namespace UnityEngine {
 	public class TextMesh : Component {
 		public string text = "";
-		public int fontSize;
-		public Color color = Color.white;
 	}
 }

@@ -6,6 +6,5 @@ namespace UnityEngine {
 		public static float time;
 		public static float timeScale = 1f;
 		public static int frameCount;
-		public static float fixedDeltaTime = 0.02f;
 	}
 }
