@@ -163,7 +163,7 @@ namespace UnityEngine {
 			}
 			coroutines.RemoveAll(c => c.done);
 		}
-		internal static void StopCoroutinesUnder(GameObject go) {
+		internal static void StopInactiveCoroutines() {
 			foreach(Coroutine c in coroutines)
 				if(!c.owner.gameObject.activeInHierarchy) c.done = true;
 		}

@@ -30,7 +30,7 @@ namespace UnityEngine {
 			if(activeSelfValue == value) return;
 			activeSelfValue = value;
 			if(value) Engine.Awaken(this);
-			else Engine.StopCoroutinesUnder(this);
+			else Engine.StopInactiveCoroutines();
 		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }

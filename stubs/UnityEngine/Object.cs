@@ -43,7 +43,7 @@ namespace UnityEngine {
 						object v = f.GetValue(o);
 						if(v is Object && map.ContainsKey((Object)v))
 							f.SetValue(o, map[(Object)v]);
-						else if(v is Object[] && f.Name != "components") {
+						else if(v is Object[]) {
 							Object[] arr = (Object[])((Object[])v).Clone();
 							for(int i = 0; i < arr.Length; i++)
 								if((object)arr[i] != null && map.ContainsKey(arr[i])) arr[i] = map[arr[i]];
