@@ -626,7 +626,7 @@ public class menuGUI : MonoBehaviour
 		tutorialOnce = true;
 		// This also sets tutorialOnce, so later card detections in this session skip the tutorial
 		// unless the saved count is above 5.
-		netScript.ppSetFloat("game_"+giocoIndex+"_tutorialNum", tutorialNum++);
+		netScript.ppSetFloat("game_"+giocoIndex+"_tutorialNum", ++tutorialNum);
 		foreach(Camera cam in otherCamera){
 			cam.enabled = true;
 		}

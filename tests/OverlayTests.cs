@@ -77,6 +77,7 @@ public class OverlayTests {
 		Host.Wait(4.1f);
 		Assert.False(tutorial.enabled);
 		Assert.True(Shown("PauseButton") && Shown("GreenGUI") && Shown("RedGUI"));
+		Assert.Equal(1f, Host.Find("NetMath").GetComponent<NetMath>().ppGetFloat("game_1_tutorialNum"));
 		Host.Lose();
 		Host.Frames(1);
 		Assert.True(Shown("SCAN"));
