@@ -21,8 +21,8 @@ public static class MecanimScene {
 		Make.Text("SCANqrText", t, 0.8f, 0.12f);
 		Make.Gui("SCANcollector", t, 1f, 1f);
 		Make.Add<GUIlighter>(Make.Gui("SCANcollectorLight", t, 1f, 1f).gameObject);
-		Make.Gui("SCANcollectorTextbg", t, 0f, 0f);
-		Make.Text("SCANcollectorText", t, 0f, 0f);
+		Make.Gui("SCANcollectorTextbg", t, 0.5f, 0.5f);
+		Make.Text("SCANcollectorText", t, 0.5f, 0.5f);
 		foreach(string name in new[] { "loading", "SCAN", "SCANTouch", "BlackFade" })
 			Make.Gui(name, t, 0.5f, 0.5f);
 		GameObject touch = Make.Obj("SCANtouch3DText", t, new Vector3(0, -3, 0));
