@@ -1,5 +1,6 @@
 // The collector: zGameController (CollectorControl, GuiCard, sounds), RotatorGioc, the 24 cards
-// under "Cards" named 1..24, the background, the main camera with its music, and NetMath.
+// under "Cards" named 1..24, the background, the main camera with its music, the back button
+// (NoScanPlayLand) to the scan screen with its loading image, and NetMath.
 using UnityEngine;
 
 public static class CollectorScene {
@@ -8,6 +9,8 @@ public static class CollectorScene {
 	public static void Build() {
 		Make.NetMath();
 		Make.Gui("Background", null, 0.5f, 0.5f);
+		Make.Add<NoScanPlayLand>(Make.Gui("Back", null, 0.5f, 0.5f).gameObject, p => p.stocazzo = "Mecanim");
+		Make.Gui("loading", null, 0.5f, 0.5f).pixelInset = new Rect(-270, -270, 540, 540);
 		Camera cam = Make.MainCamera(Vector3.zero);
 		cam.audio.clip = Make.Sound("collectorMusic");
 		GameObject rotator = Make.Obj("RotatorGioc"), cards = Make.Obj("Cards");

@@ -221,7 +221,7 @@ public class CollectorControl : MonoBehaviour {
 			}
 			if(rot){
 				// Turns until the yaw, divided by the rounded step, rounds to the tapped index.
-				if(Mathf.RoundToInt(activeRotator.transform.eulerAngles.y / Mathf.Round(angleCentreCard))!=cardIndex ){
+				if(Mathf.RoundToInt(activeRotator.transform.eulerAngles.y / Mathf.Round(angleCentreCard)) % numCardGioc!=cardIndex ){
 					Rotate(activeRotator, 55 , rotdir);
 					totalRotation+=Time.deltaTime;
 				}
@@ -256,7 +256,7 @@ public class CollectorControl : MonoBehaviour {
 			}	
 			// Recomputed every frame from yaw; the frush sound plays whenever the centre card
 			// changes.
-			cardAlCentro = Mathf.RoundToInt(activeRotator.transform.eulerAngles.y / angleCentreCard) ;
+			cardAlCentro = Mathf.RoundToInt(activeRotator.transform.eulerAngles.y / angleCentreCard) % numCardGioc;
 			if(cardAlCentro != lastCardCentro){
 				audio.PlayOneShot(frush,0.2f);
 				lastCardCentro = cardAlCentro;

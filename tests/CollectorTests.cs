@@ -20,13 +20,19 @@ public class CollectorTests {
 	static string Sprite(string card) { return Host.Find(card).GetComponent<SpriteRenderer>().sprite.name; }
 
 	[Fact]
-	public void OwnedCentreCardOpensItsPageAndTheNextTapClosesIt() {
+	public void OwnedCentreCardOpensItsPageAfterATurnBackAndTheNextTapClosesIt() {
 		Collected("Lloris");
 		Host.Start("Collector");
 		Host.Frames(2);
 		Assert.Equal(0f, Host.Find("NetMath").GetComponent<NetMath>().ppGetFloat("collector_news"));
 		Assert.Equal("Lloris", Sprite("0"));
 		Assert.Equal("missingCard", Sprite("1"));
+		Host.Tap(956, 960);
+		Host.Wait(2f);
+		Host.Swipe(100, 1500, 600, 1500, 1f);
+		Host.Wait(2f);
+		Assert.Equal(0, Control().cardAlCentro);
+		Centred("0");
 		Assert.Contains("Sound click\n", Printed(() => Host.Tap(540, 960)));
 		Host.Wait(0.5f);
 		string page = string.Join("\n", GUI.drawn);
@@ -68,7 +74,7 @@ public class CollectorTests {
 	}
 
 	[Fact]
-	public void NoScanIconShowsNewCardsAndOpensTheCollector() {
+	public void NoScanIconOpensTheCollectorAndItsBackButtonTheScanScreen() {
 		Collected("Lloris", "Pogba");
 		Host.Start("NoScan");
 		Host.Frames(2);
@@ -81,6 +87,12 @@ public class CollectorTests {
 		Assert.Equal("Collector", Application.loadedLevelName);
 		Host.Start("NoScan");
 		Host.Frames(2);
+		Host.Tap(100, 100);
+		Assert.Equal("Mecanim", Application.loadedLevelName);
+		Host.Start("Collector");
+		Host.Frames(2);
+		Host.Tap(600, 100);
+		Assert.Equal("Collector", Application.loadedLevelName);
 		Host.Tap(100, 100);
 		Assert.Equal("Mecanim", Application.loadedLevelName);
 	}
