@@ -12,7 +12,7 @@ public static class RigoriScene {
 			Animation a = Make.Add<Animation>(card);
 			Make.Clip(a, "GkIdle", 2f, true);
 			for(int i = 1; i <= 10; i++) {
-				Make.Clip(a, "Parata" + i, 1f, false, "0.4:TakenBall");
+				Make.Clip(a, "Parata" + i, 1f, false, i % 5 == 3 ? "0.4:TakenBallwithBlock" : "0.4:TakenBall");
 				Make.Clip(a, "Ritorno" + i, 1f, false);
 			}
 			for(int i = 1; i <= 3; i++) Make.Clip(a, "KickerLose" + i, 1.5f, false);

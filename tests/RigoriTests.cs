@@ -14,7 +14,7 @@ public class RigoriTests {
 		Host.Wait(1.1f);
 		return Host.Find("zGameControl").GetComponent<giocoRigori>();
 	}
-	// A straight swipe up; seed 0 scores (target 8), seed 2 is saved (target 7).
+	// A straight swipe up; seed 0 scores (target 8), seed 2 is held (target 7), seed 5 parried (target 6).
 	internal static void Kick(int seed, float wait = 4.5f) {
 		UnityEngine.Random.seed = seed;
 		Host.Swipe(540, 300, 540, 1300);
@@ -39,15 +39,24 @@ public class RigoriTests {
 	}
 
 	[Fact]
-	public void SavedKickDivesTheKeeperAndThrowsTheBallBack() {
+	public void SavedKickDivesTheKeeperWhoHoldsTheMiddleColumnAndThrowsTheRestBack() {
 		giocoRigori g = Play();
-		Kick(2, 1f);
+		Kick(5, 1f);
 		Assert.Equal(1, g.savedCount);
 		Assert.Equal("1", Text("RedGUIText"));
-		Assert.True(Host.Find("Lloris").animation.IsPlaying("Parata8"));
+		Assert.True(Host.Find("Lloris").animation.IsPlaying("Parata7"));
 		Assert.True(Host.Find("PallaModel").rigidbody.velocity.z > 100);
 		Host.Wait(3f);
 		Assert.False(g.startBall);
+		AnimationState parata = Host.Find("Lloris").animation["Parata8"];
+		Rigidbody ball = Host.Find("PallaModel").rigidbody;
+		Kick(2, 0.7f);
+		Assert.Equal(2, g.savedCount);
+		Assert.Equal(0f, parata.speed);
+		Assert.Equal(Vector3.zero, ball.velocity);
+		Host.Wait(0.5f);
+		Assert.Equal(1f, parata.speed);
+		Assert.True(ball.velocity.y < -50);
 	}
 
 	[Fact]
