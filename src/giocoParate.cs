@@ -107,11 +107,12 @@ public class giocoParate : MonoBehaviour {
 
     /// <summary>
     /// Picks the spot, lights it on the grill and starts the run-up; the kicker's kickBall event
-    /// then sets startBall.
+    /// then sets startBall, which an earlier run-up's event may not set beforehand.
     /// </summary>
     void Kick()
     {
         kicked = true;
+        startBall = false;
         targetInd = Random.Range(0, targets.Length);
         target = targets[targetInd];
         palla.transform.LookAt(target.position);
@@ -136,6 +137,11 @@ public class giocoParate : MonoBehaviour {
 
     public void BallRepulsion(bool blocked)
     {
+        // A retry or a lost card during the replay has reset the kick: nothing is left to push.
+        if (!saved)
+        {
+            return;
+        }
         calciatore.animation.Play("KickerLose" + Random.Range(1, 4));
         calciatore.animation.CrossFadeQueued("IdleAnimations");
         if (!blocked)
@@ -198,7 +204,7 @@ public class giocoParate : MonoBehaviour {
         {
             if (startGame && !menuGUIScript.tutorialing)
             {
-                timer += Time.deltaTime;
+                timer += Time.deltaTime * animSpeed;
             }
         }
         else

@@ -49,6 +49,21 @@ public class ParateTests {
 	}
 
 	[Fact]
+	public void RetryDuringTheReplayLeavesTheNextKickToBeSaved() {
+		Begin();
+		Save(1);
+		Host.Frames(2);
+		Assert.Equal(0f, game.animSpeed);
+		foreach(string button in new[] { "PauseButton", "RetryButton" }) {
+			Rect r = Host.Find(button).guiTexture.screenRect;
+			Host.Tap(r.center.x, r.center.y);
+		}
+		Until(() => Text("GreenGUIText") == "0");
+		Save(1);
+		Assert.Equal("0", Text("RedGUIText"));
+	}
+
+	[Fact]
 	public void TooSoonTooLateOrAnotherSpotIsAGoal() {
 		Begin();
 		Until(() => game.target != null);
