@@ -107,7 +107,7 @@ public class giocoParate : MonoBehaviour {
 
     /// <summary>
     /// Picks the spot, lights it on the grill and starts the run-up; the kicker's kickBall event
-    /// then sets startBall, which an earlier run-up's event may not set beforehand.
+    /// then sets startBall. It is cleared here, since a run-up cut short by a retry may have set it.
     /// </summary>
     void Kick()
     {
