@@ -61,9 +61,8 @@ public class CollectorIcon : MonoBehaviour {
 		}
 		
 		
-		// once only guards the mouse branch; a touch that ends on the icon can still call
-		// LoadLevel again.
-		if ((once == false && (Input.GetMouseButtonUp(0) && guiTexture.HitTest(Input.mousePosition)) || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended && guiTexture.HitTest(Input.GetTouch(0).position)))) 
+		// once guards both the mouse and the touch branch, so the level is loaded once.
+		if (once == false && ((Input.GetMouseButtonUp(0) && guiTexture.HitTest(Input.mousePosition)) || (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended && guiTexture.HitTest(Input.GetTouch(0).position)))) 
 		{
 			once = true;
 			loading.enabled = true;

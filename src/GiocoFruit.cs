@@ -178,6 +178,8 @@ public class GiocoFruit : MonoBehaviour
 	
 	public void ResetGame ()
 	{
+		// A level change or a missed ball's requeue still pending would act on the new game.
+		StopAllCoroutines();
 		level = 0;
 		SetLevels();
 	}
@@ -254,6 +256,13 @@ public class GiocoFruit : MonoBehaviour
 	{
 		ballTimer = 0;
 		
+		// Balls can be freed out of order, so the next slot may still hold a live ball; the Update
+		// guard currentInScreen < maxInScreen keeps one slot free.
+		while (ballInScreen[indexBall] != null)
+		{
+			indexBall = (indexBall + 1) % maxInScreen;
+		}
+		
 		// Probabilities: 60% good ball, 20% bomb, 20% lightning. Dequeue throws if the chosen pool
 		// is empty.
 		int randomB = Random.Range(0, 100);
@@ -306,8 +315,12 @@ public class GiocoFruit : MonoBehaviour
 		float randomYPos = Random.Range(-4f, 4f);
 		float randomXPos = Random.Range(-4f, 4f);
 		
-		// A new empty target object is created on every kick.
-		Transform targetBall = new GameObject().transform;
+		// Each slot gets an empty target object on its first kick and reuses it after.
+		if (targetBalls[indexBall] == null)
+		{
+			targetBalls[indexBall] = new GameObject().transform;
+		}
+		Transform targetBall = targetBalls[indexBall];
 		targetBall.parent = pianoCamera;
 		targetBall.localPosition = new Vector3(randomYPos, 0, randomXPos);
 		targetBalls[indexBall] = targetBall;
@@ -315,8 +328,7 @@ public class GiocoFruit : MonoBehaviour
 		currentInScreen++;
 		indexBall++;
 		
-		// Slots are filled round-robin; the Update guard currentInScreen < maxInScreen keeps a
-		// slot from being reused while its ball is still live.
+		// Slots are filled round-robin, skipping any whose ball is still live.
 		if (indexBall >= maxInScreen)
 		{
 			indexBall = 0;
@@ -335,6 +347,12 @@ public class GiocoFruit : MonoBehaviour
 			lastBallIndex = maxInScreen - 1;
 		}
 		
+		// A reset between the kick and this event has already taken the ball back.
+		if (ballInScreen[lastBallIndex] == null)
+		{
+			return;
+		}
+		
 		audioScript.KickSound();
 		ballStarted[lastBallIndex] = true;
 			
@@ -345,6 +363,8 @@ public class GiocoFruit : MonoBehaviour
 	void GameOverFunc ()
 	{
 		gameOver = true;
+		// A level change still pending would start the next level behind the game-over menu.
+		StopAllCoroutines();
 		
 		audioScript.LoseSound();
 		// The int range excludes 3, so this plays KickerWin1 or KickerWin2.

@@ -108,6 +108,9 @@ public class SetLevel : MonoBehaviour {
 	}
 	
 	public void ResetGame() {
+		// A juggling loop or celebration still running from before the reset would run beside the
+		// new one.
+		StopAllCoroutines();
 		level = 0;
 		SetLevels();
 	}

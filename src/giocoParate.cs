@@ -52,6 +52,8 @@ public class giocoParate : MonoBehaviour {
 
     public void ResetGame()
     {
+        // A celebration still running from before the reset would restart the new game's series.
+        StopCoroutine("NewLevel");
         level = 0;
         SetSeries();
     }
@@ -92,7 +94,7 @@ public class giocoParate : MonoBehaviour {
         }
         if (goalCount + savedCount == kickNumber)
         {
-            StartCoroutine(NewLevel());
+            StartCoroutine("NewLevel");
         }
         else
         {

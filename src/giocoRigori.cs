@@ -85,6 +85,8 @@ public class giocoRigori : MonoBehaviour {
 
     public void ResetGame()
     {
+        // A celebration still running from before the reset would restart the new game's series.
+        StopCoroutine("NewLevel");
         level = 0;
         SetSeries();
     }
@@ -132,7 +134,7 @@ public class giocoRigori : MonoBehaviour {
         {
             textMsg.text = "You win!";
             StartCoroutine(DeleteMsg(2f));
-            StartCoroutine(NewLevel());
+            StartCoroutine("NewLevel");
         }
         else
         {

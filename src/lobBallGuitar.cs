@@ -33,10 +33,11 @@ public class lobBallGuitar : MonoBehaviour {
 		
 		model.transform.localPosition = Vector3.zero;			
 		
-		// Removing the tween components stops tweens in flight so a new lob starts clean.
-		Destroy(gameObject.GetComponent<iTween>());
-		Destroy(core.GetComponent<iTween>());
-		Destroy(model.GetComponent<iTween>());
+		// Removing the tween components stops tweens in flight so a new lob starts clean; the core
+		// can hold two, the rise and the delayed fall.
+		foreach(iTween tween in gameObject.GetComponents<iTween>()) Destroy(tween);
+		foreach(iTween tween in core.GetComponents<iTween>()) Destroy(tween);
+		foreach(iTween tween in model.GetComponents<iTween>()) Destroy(tween);
 
 	}
 }

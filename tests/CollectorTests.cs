@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 public class CollectorTests {
-	static string Printed(Action act) {
+	internal static string Printed(Action act) {
 		TextWriter o = Console.Out;
 		StringWriter w = new StringWriter();
 		Console.SetOut(w);

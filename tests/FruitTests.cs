@@ -55,4 +55,33 @@ public class FruitTests {
 		Assert.Equal("Perdu", Text("GameOverText"));
 		Assert.NotNull(GameObject.Find("GameOverExplosion"));
 	}
+
+	[Fact]
+	public void ABombCutWhileTheLevelChangesStillEndsTheGame() {
+		Collider bomb = Flying("PallaFruitBomba");
+		// The level is cleared, as CheckEnd does, while the bomb is still flying.
+		Host.Find("zGameControl").GetComponent<GiocoFruit>().StartCoroutine("NewLevel");
+		Cut(bomb);
+		Host.Wait(3.5f);
+		Assert.Equal("Perdu", Text("GameOverText"));
+		Assert.NotNull(GameObject.Find("GameOverExplosion"));
+	}
+
+	[Fact]
+	public void ACardFoundAgainJustAfterAMissOrDuringAKickStartsCleanly() {
+		Flying("PallaFruit");
+		Until(() => Text("RedGUIText") == "1");
+		Host.Lose();
+		Host.Frames(1);
+		Host.Track("Evra");
+		Host.Wait(1f);
+		Assert.Empty(Engine.errors);
+		Animation kicker = Host.Find("Evra").animation;
+		Until(() => kicker.IsPlaying("TiroFruit"));
+		Host.Lose();
+		Host.Frames(1);
+		Host.Track("Evra");
+		Host.Wait(1f);
+		Assert.Empty(Engine.errors);
+	}
 }

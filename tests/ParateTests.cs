@@ -80,6 +80,22 @@ public class ParateTests {
 	}
 
 	[Fact]
+	public void ACardFoundAgainDuringTheCelebrationKeepsTheNewSeries() {
+		Begin();
+		game.savedCount = 9;
+		Save(10);
+		// After the replay, in the 3 s celebration of the cleared level.
+		Host.Wait(6f);
+		Host.Lose();
+		Host.Frames(1);
+		Host.Track("Giroud");
+		Host.Wait(0.5f);
+		game.savedCount = 1;
+		for(int f = 0; f < 90; f++) { Host.Frames(1); System.IO.File.AppendAllText("/tmp/pc.txt", Time.time + " " + game.savedCount + " " + Text("LabelText") + "\n"); }
+		Assert.Equal(1, game.savedCount);
+	}
+
+	[Fact]
 	public void TenKicksMakeTheFirstLevelAndFiveGoalsEndTheGame() {
 		Begin();
 		for(int i = 1; i <= 6; i++) Save(i);

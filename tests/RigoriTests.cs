@@ -60,6 +60,20 @@ public class RigoriTests {
 	}
 
 	[Fact]
+	public void ACardFoundAgainDuringTheWinKeepsTheNewSeries() {
+		giocoRigori g = Play();
+		g.goalCount = 9;
+		Kick(0, 3f);
+		Assert.Equal("You win!", Host.Find("TextMsg").GetComponent<TextMesh>().text);
+		Host.Lose();
+		Host.Frames(1);
+		Host.Track("Lloris");
+		Host.Wait(1f);
+		Kick(0, 3f);
+		Assert.Equal(1, g.goalCount);
+	}
+
+	[Fact]
 	public void AllKicksWinTheLevelWhichAddsTwoKicksAndFiveSavesEndTheGame() {
 		giocoRigori g = Play();
 		g.goalCount = 9;
