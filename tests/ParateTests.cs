@@ -91,7 +91,7 @@ public class ParateTests {
 		Host.Track("Giroud");
 		Host.Wait(0.5f);
 		game.savedCount = 1;
-		for(int f = 0; f < 90; f++) { Host.Frames(1); System.IO.File.AppendAllText("/tmp/pc.txt", Time.time + " " + game.savedCount + " " + Text("LabelText") + "\n"); }
+		Host.Wait(3f);
 		Assert.Equal(1, game.savedCount);
 	}
 
