@@ -4,7 +4,7 @@ public class TargetInGame : MonoBehaviour {
 	// Set on the cards of the other roles: they show the wrong-card hint instead.
 	public bool wrongCard;
 	DefaultTrackableEventHandler targetScript;
-	bool sucamiIlCazzo;
+	bool once;
 	menuGUI menuGUIScript;
 	
 	void Awake () {
@@ -13,11 +13,10 @@ public class TargetInGame : MonoBehaviour {
 	}
 	
 	void Update () {
-		// The sucamiIlCazzo flag makes TakenTarget fire only once per detection, not every tracked
-		// frame.
-		if(targetScript.tracked && sucamiIlCazzo == false)
+		// The once flag makes TakenTarget fire only once per detection, not every tracked frame.
+		if(targetScript.tracked && once == false)
 		{
-			sucamiIlCazzo = true;
+			once = true;
 			if(wrongCard)
 				menuGUIScript.TakenWrongTarget();
 			else
@@ -27,7 +26,7 @@ public class TargetInGame : MonoBehaviour {
 		{
 			// This runs every frame while lost, so NoTarget repeats; clearing the flag re-arms the
 			// next detection.
-			sucamiIlCazzo = false;
+			once = false;
 			if(wrongCard)
 				menuGUIScript.NoWrongTarget();
 			else
