@@ -60,7 +60,7 @@ public class SetLevel : MonoBehaviour {
 	
 	private System.Collections.Generic.List<GameObject> objectList;
 	private Transform[] pallaModels;
-	private bool startCoroute;
+	private bool startPalleggi;
 	public float waitPalleggioNext;
 	
 	private int[] arrayPos;
@@ -184,7 +184,7 @@ public class SetLevel : MonoBehaviour {
 		pallone.rigidbody.useGravity = false;
 		pallone.rigidbody.velocity = Vector3.zero;
 		pallone.collider.enabled = false;
-		startCoroute = false;
+		startPalleggi = false;
 		plane.fire = false;
 		
 		for(int i = 0; i < 2; i++) {
@@ -301,7 +301,7 @@ public class SetLevel : MonoBehaviour {
 	/// Each beat is waitPalleggioNext split 6:14: the kick animation, then the ball launch after
 	/// 30% of the beat.
 	/// </summary>
-	IEnumerator MyCoroute() {
+	IEnumerator PalleggiLoop() {
 		//fa palleggiare in loop finché il player non sbaglia
 		for(int i = 0; i < dimPos; i++) {
 			
@@ -456,15 +456,15 @@ public class SetLevel : MonoBehaviour {
 				pallaModels[i].Rotate(-pallaModels[i].right * 80f * currentGrigliaSpeed * Time.deltaTime, Space.World);
 			}
 			
-			if(!startCoroute) {
+			if(!startPalleggi) {
 				// Juggling starts once the first pooled cube comes within one cube spacing of the
 				// button line.
 				if((Mathf.Abs(collcu.transform.position.z - objectList[0].transform.position.z) <=offsetCube)) {
 					
-					startCoroute = true;
+					startPalleggi = true;
 					pallone.SetActive(true);
 					audioScript.StartSound();
-					StartCoroutine(MyCoroute());
+					StartCoroutine(PalleggiLoop());
 				}
 			}
 		}
