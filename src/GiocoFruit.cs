@@ -431,8 +431,7 @@ public class GiocoFruit : MonoBehaviour
 	{
 		// Strips the tag from the name to recover the slot; int.Parse throws if the ball has
 		// already been renamed to only its tag by RepoolBall.
-		int index = int.Parse(ball.name.Replace(ball.tag, string.Empty));
-		return index;
+		return int.Parse(ball.name.Replace(ball.tag, string.Empty));
 	}
 	
 	void SwipedBall (GameObject ball)
@@ -589,7 +588,7 @@ public class GiocoFruit : MonoBehaviour
 					// panInput is normalised to 0..1 on each axis, so swipe lengths do not depend
 					// on the resolution.
 					panInput = new Vector3(Input.GetTouch(0).position.x/Screen.width, Input.GetTouch(0).position.y/Screen.height, 0);
-					panInputPixel = (Vector3)Input.GetTouch(0).position;
+					panInputPixel = Input.GetTouch(0).position;
 				}
 				else if (Input.GetMouseButton(0))
 				{

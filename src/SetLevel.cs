@@ -200,8 +200,7 @@ public class SetLevel : MonoBehaviour {
 			tempCube = cubePool.nextObject();
 			tempCube.transform.parent = griglia.transform;
 
-			ParticleSystem tempPart = tempCube.GetComponentInChildren<ParticleSystem>();
-			tempPart.Stop();
+			tempCube.GetComponentInChildren<ParticleSystem>().Stop();
 			
 			RepositionBall(tempCube);
 

@@ -65,7 +65,7 @@ public class giocoRigori : MonoBehaviour {
             targets[i] = TargetsList.GetChild(i);
         }
         terrenoPorta = GameObject.Find("TerrenoPorta");
-        pallaModel = (Rigidbody)palla.transform.Find("PallaModel").rigidbody;
+        pallaModel = palla.transform.Find("PallaModel").rigidbody;
         textMsg = GameObject.Find("TextMsg").GetComponent<TextMesh>();
         codaPalla = palla.GetComponent<TrailRenderer>();
         firePalla = palla.GetComponent<ParticleSystem>();

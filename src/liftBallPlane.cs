@@ -36,8 +36,7 @@ public class liftBallPlane : MonoBehaviour {
 			
 			
 			if(fire) {
-				ParticleSystem tempPart = other.GetComponentInChildren<ParticleSystem>();
-				tempPart.Play();
+				other.GetComponentInChildren<ParticleSystem>().Play();
 			}
 			
 		}

@@ -135,7 +135,7 @@ public class menuGUI : MonoBehaviour
 		facebookTexture = facebookButton.texture;
 		
 		// riferimenti  images
-		float dimension = (float)Screen.width*dim;
+		float dimension = Screen.width*dim;
 		pauseButton.pixelInset = new Rect(0, -dimension, dimension, dimension);
 		// For a 1080 px width and dimension 162, the x offset is -540 + 81*1.79 ≈ -395. Retry and
 		// back are placed from the screen centre toward the left edge. Their factors 1.515 and
