@@ -438,12 +438,12 @@ public class SetLevel : MonoBehaviour {
 					}
 				}					
 				else {
-					for(int i = 0; i < 5; i++) 
+					for(int i = 0; i < numButtons; i++) 
 						buttons[i].sprite = clickedButtons[i];
 				}
 			}
 			else {
-				for(int i=0; i <5; i++) {
+				for(int i=0; i < numButtons; i++) {
 					buttons[i].sprite = clickedButtons[i];
 				}				
 			}
