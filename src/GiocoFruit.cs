@@ -316,11 +316,11 @@ public class GiocoFruit : MonoBehaviour
 		float randomXPos = Random.Range(-4f, 4f);
 		
 		// Each slot gets an empty target object on its first kick and reuses it after.
-		if (targetBalls[indexBall] == null)
-		{
-			targetBalls[indexBall] = new GameObject().transform;
-		}
 		Transform targetBall = targetBalls[indexBall];
+		if (targetBall == null)
+		{
+			targetBall = new GameObject().transform;
+		}
 		targetBall.parent = pianoCamera;
 		targetBall.localPosition = new Vector3(randomYPos, 0, randomXPos);
 		targetBalls[indexBall] = targetBall;
